@@ -477,11 +477,12 @@ namespace AmateurRadioLog
                 // --- ErweiterteSQLiteDB 20250801 ---
                 string s = word.Replace(',', '.');
                 // These map a typed frequency onto the band number stored by the upgrade below:
-                // 0.1 maps to band 1, 1.8 to band 2, and 3.5 to band 3. Any other input is
-                // compared to band exactly as typed.
+                // 0.1 maps to band 1, 1.8 to band 2, 3.5 to band 3 and 5.3 to band 5. Any other
+                // input is compared to band exactly as typed.
                 if (s == "0.1") s = "1";
                 else if (s == "1.8") s = "2";
                 else if (s == "3.5") s= "3";
+                else if (s == "5.3") s = "5";
 
                 // --- ErweiterteSQLiteDB 20250801 ---
                 wordFilter += (fieldcount > 0 ? " OR " : "") + "band = " + FullQuote(s);

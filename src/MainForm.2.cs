@@ -289,7 +289,7 @@ namespace AmateurRadioLog
                 try
                 {
                     // Any failure leaves updateCheck null, and no notice is shown.
-                    updateCheck = new UpdateCheck("https://arlog-updates.example/files/bits/apps/arlog/update.xml");
+                    updateCheck = new UpdateCheck(settings.GetString("updates.url", "https://arlog-updates.example/files/bits/apps/arlog/update.xml"));
                 }
                 catch
                 {

@@ -620,6 +620,93 @@ namespace AmateurRadioLog
 				dlg.Dispose();
 			}
 		}
+		private void toolImportAdif_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog dlg = new OpenFileDialog();
+			try
+			{
+				dlg.CheckFileExists = true;
+				dlg.Filter = "ADIF-Dateien (*.adif, *.adi)|*.adif;*.adi|Alle Dateien|*.*";
+				dlg.Title = "ADIF-Datei importieren";
+				if (dlg.ShowDialog() != DialogResult.OK)
+					return;
+				if (saveTimeout.IsWaiting)
+					saveTimeout.Fire();
+
+				// Read the file the way ExportToAdif writes it: a header up to <eoh>, then fields
+				// <name:length>value or <name:length:type>value, each record ended by <eor>.
+				string text = File.ReadAllText(dlg.FileName, Encoding.UTF8);
+				int pos = text.IndexOf("<eoh>", StringComparison.OrdinalIgnoreCase);
+				pos = pos < 0 ? 0 : pos + 5;
+				Regex fieldRegex = new Regex(@"<(\w+)(?::(\d+)(?::\w+)?)?>");
+				Match m;
+				QSO qso = null;
+				int counter = 0;
+				while ((m = fieldRegex.Match(text, pos)).Success)
+				{
+					int length = m.Groups[2].Success ? int.Parse(m.Groups[2].Value) : 0;
+					string value = text.Substring(m.Index + m.Length, length);
+					pos = m.Index + m.Length + length;
+					if (qso == null)
+					{
+						// Date and time come from the record alone
+						qso = new QSO(db);
+						qso.date = "";
+						qso.timestart = "";
+					}
+					switch (m.Groups[1].Value.ToLower())
+					{
+						case "call": qso.call = value; break;
+						case "app_cept": qso.cept = value; break;
+						case "app_call_ext": qso.ext = value; break;
+						case "qso_date": qso.date = value.Substring(0, 4) + "-" + value.Substring(4, 2) + "-" + value.Substring(6, 2); break;
+						case "time_on": qso.timestart = value.Substring(0, 2) + ":" + value.Substring(2, 2); break;
+						case "time_off": qso.timeend = value.Substring(0, 2) + ":" + value.Substring(2, 2); break;
+						case "freq": qso.freq = double.Parse(value, CultureInfo.InvariantCulture); break;
+						case "mode": qso.mode = value; break;
+						case "rst_rcvd": qso.reportrcvd = int.Parse(value); break;
+						case "rst_sent": qso.reportsent = int.Parse(value); break;
+						case "station_callsign": qso.contestcall = value; break;
+						case "contest_id": qso.contestname = value; break;
+						case "distance": qso.distance = int.Parse(value); break;
+						case "app_dok":
+							qso.dok = value;
+							qso.sdok = !Regex.IsMatch(qso.dok, "^(|-|[A-Z][0-9]{2})$");
+							break;
+						case "locator": qso.locator = value; break;
+						case "my_cept": qso.mycept = value; break;
+						case "my_ext": qso.myext = value; break;
+						case "my_locator": qso.myloc = value; break;
+						case "name": qso.name = value; break;
+						case "operator": qso.opcall = value; break;
+						case "qsl_rcvd": qso.adifQslRcvd = value; break;
+						case "qsl_sent": qso.adifQslSent = value; break;
+						case "qth": qso.qth = value; break;
+						case "app_relais": qso.relaisname = value; break;
+						case "notes": qso.remarks = value; break;
+						case "my_operator": qso.myopcall = value; break;
+						case "eor":
+							qso.Save();
+							qso = null;
+							counter++;
+							break;
+					}
+				}
+
+				if (counter == 0)
+				{
+					MessageBox.Show("Die Datei enthält keine Verbindungen.", "Import", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
+				}
+				modified = true;
+				FillList();
+				MessageBox.Show(counter + " Verbindungen wurden importiert.", "Import abgeschlossen", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+			finally
+			{
+				dlg.Dispose();
+			}
+		}
 		#endregion Toolbar Buttons
 
 		private void toolExportSelectedToCsv_Click(object sender, EventArgs e)
@@ -734,5 +821,280 @@ namespace AmateurRadioLog
 				value = "\"" + value.Replace("\"", "\"\"") + "\"";
 			w.Write(value);
 		}
+
+		#region Search and filter
+
+		private void toolSearchText_TextChanged(object sender, EventArgs e)
+		{
+			db.FilterText = toolSearchText.Text;
+			// The list is filled once the user pauses typing
+			if (!settingFilter)
+				searchTimeout.Reset(500);
+		}
+
+		private void toolClearSearch_Click(object sender, EventArgs e)
+		{
+			toolSearchText.Text = "";
+		}
+
+		private void toolClearFind_Click(object sender, EventArgs e)
+		{
+			toolSearchText.Text = "";
+		}
+
+		private void toolMenuSearchInItem_Click(object sender, EventArgs e)
+		{
+			db.FilterCall = toolMenuCall.Checked;
+			db.FilterDate = toolMenuDate.Checked;
+			db.FilterFreq = toolMenuFreq.Checked;
+			db.FilterMode = toolMenuMode.Checked;
+			db.FilterDOK = toolMenuDOK.Checked;
+			db.FilterName = toolMenuName.Checked;
+			db.FilterRemarks = toolMenuRemarks.Checked;
+			db.FilterOthers = toolMenuOthers.Checked;
+			searchTimeout.Cancel();
+			FillList();
+		}
+
+		/// <summary>
+		/// Searches the text in the one field that searchInItem stands for.
+		/// </summary>
+		private void SearchSame(string text, ToolStripMenuItem searchInItem)
+		{
+			searchTimeout.Cancel();
+			settingFilter = true;
+			toolSearchText.Text = text;
+			foreach (ToolStripItem item in toolMenuSearchIn.DropDownItems)
+			{
+				if (item is ToolStripMenuItem)
+					((ToolStripMenuItem) item).Checked = item == searchInItem;
+			}
+			settingFilter = false;
+			toolMenuSearchInItem_Click(null, null);
+		}
+
+		private void toolMenuSameCall_Click(object sender, EventArgs e)
+		{
+			if (loadedQso != null)
+				SearchSame(loadedQso.call, toolMenuCall);
+		}
+
+		private void toolMenuSameDate_Click(object sender, EventArgs e)
+		{
+			// GetList turns a date typed as dd.MM.yyyy into the stored yyyy-MM-dd
+			if (loadedQso != null)
+				SearchSame(Datebox.Value.ToString("dd.MM.yyyy"), toolMenuDate);
+		}
+
+		private void toolMenuSameDOK_Click(object sender, EventArgs e)
+		{
+			if (loadedQso != null)
+				SearchSame(loadedQso.dok, toolMenuDOK);
+		}
+
+		private void toolMenuSameName_Click(object sender, EventArgs e)
+		{
+			if (loadedQso != null)
+				SearchSame(loadedQso.name.Contains(" ") ? "\"" + loadedQso.name + "\"" : loadedQso.name, toolMenuName);
+		}
+
+		private void toolMenuSameBand_Click(object sender, EventArgs e)
+		{
+			// The frequency search compares the band number
+			if (loadedQso != null)
+				SearchSame(loadedQso.band.ToString(), toolMenuFreq);
+		}
+
+		/// <summary>
+		/// Puts the QSL word into the search text in place of an earlier one; "" removes it.
+		/// </summary>
+		private void SetQslFilter(string word)
+		{
+			string text = Regex.Replace(toolSearchText.Text, @"(^|\s+)qsl:\S*", "", RegexOptions.IgnoreCase).Trim();
+			toolSearchText.Text = (text + " " + word).Trim();
+		}
+
+		private void toolMenuAllQSL_Click(object sender, EventArgs e)
+		{
+			SetQslFilter("");
+		}
+
+		private void toolMenuUnsentQSL_Click(object sender, EventArgs e)
+		{
+			SetQslFilter("qsl:-sent");
+		}
+
+		private void toolMenuSentQSL_Click(object sender, EventArgs e)
+		{
+			SetQslFilter("qsl:+sent");
+		}
+
+		private void toolMenuUnrcvdQSL_Click(object sender, EventArgs e)
+		{
+			SetQslFilter("qsl:-rcvd");
+		}
+
+		private void toolMenuRcvdQSL_Click(object sender, EventArgs e)
+		{
+			SetQslFilter("qsl:+rcvd");
+		}
+
+		private void toolMenuQSLToSend_Click(object sender, EventArgs e)
+		{
+			SetQslFilter("qsl:tosend");
+		}
+
+		private void SetTimeRange(int days, string text)
+		{
+			db.RangeDays = days;
+			toolMenuTimeRange.Text = text;
+			FillList();
+		}
+
+		private void toolMenu1Week_Click(object sender, EventArgs e)
+		{
+			SetTimeRange(7, "Eine Woche");
+		}
+
+		private void toolMenu1Month_Click(object sender, EventArgs e)
+		{
+			SetTimeRange(30, "Ein Monat");
+		}
+
+		private void toolMenu2Months_Click(object sender, EventArgs e)
+		{
+			SetTimeRange(61, "2 Monate");
+		}
+
+		private void toolMenu6Months_Click(object sender, EventArgs e)
+		{
+			SetTimeRange(183, "Halbes Jahr");
+		}
+
+		private void toolMenu1Year_Click(object sender, EventArgs e)
+		{
+			SetTimeRange(365, "Ein Jahr");
+		}
+
+		private void toolMenu2Years_Click(object sender, EventArgs e)
+		{
+			SetTimeRange(730, "2 Jahre");
+		}
+
+		private void toolMenuAllTime_Click(object sender, EventArgs e)
+		{
+			SetTimeRange(0, "Alle");
+		}
+
+		private void toolMenuTimeYear_Click(object sender, EventArgs e)
+		{
+			ToolStripItem item = (ToolStripItem) sender;
+			db.RangeYear = int.Parse(item.Text);
+			toolMenuTimeRange.Text = item.Text;
+			FillList();
+		}
+
+		#endregion Search and filter
+
+		#region History, windows and info
+
+		private void toolHistoryBack_Click(object sender, EventArgs e)
+		{
+			ViewHistory.ViewState state = viewHistory.Back();
+			if (state != null)
+				ViewState = state;
+			toolHistoryBack.Enabled = viewHistory.AllowBack;
+			toolHistoryForward.Enabled = viewHistory.AllowForward;
+		}
+
+		private void toolHistoryForward_Click(object sender, EventArgs e)
+		{
+			ViewHistory.ViewState state = viewHistory.Forward();
+			if (state != null)
+				ViewState = state;
+			toolHistoryBack.Enabled = viewHistory.AllowBack;
+			toolHistoryForward.Enabled = viewHistory.AllowForward;
+		}
+
+		private void toolInfo_Click(object sender, EventArgs e)
+		{
+			MessageBox.Show("Amateur Radio Log\nVersion " + typeof(MainForm).Assembly.GetName().Version + "\n\nLogbuch für Funkamateure", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		private void toolSettings_Click(object sender, EventArgs e)
+		{
+			// The one settings window hides itself and is shown again
+			if (settingsForm == null)
+				settingsForm = new SettingsForm(this);
+			settingsForm.Show();
+			settingsForm.Activate();
+		}
+
+		private void toolMenuDOKsProBand_Click(object sender, EventArgs e)
+		{
+			dokForm = new DokForm(db, this);
+			dokForm.Show(this);
+		}
+
+		private void toolCancelButton_Click(object sender, EventArgs e)
+		{
+			backgroundFillList.CancelAsync();
+		}
+
+		#endregion History, windows and info
+
+		#region Settings handlers
+
+		// Some of these run from the constructor, before db and viewHistory exist.
+
+		private void ColumnQTHVisibleChanged(string key, object oldValue, object newValue)
+		{
+			bool visible = settings.GetBool(key);
+			if (visible && !QsoList.Columns.Contains(columnHeaderQTH))
+				QsoList.Columns.Insert(10, columnHeaderQTH);
+			else if (!visible && QsoList.Columns.Contains(columnHeaderQTH))
+				QsoList.Columns.Remove(columnHeaderQTH);
+			if (viewHistory != null)
+				FillList();
+		}
+
+		private void ColumnFreqPrecisionChanged(string key, object oldValue, object newValue)
+		{
+			QSO.precision = (ushort) settings.GetInt(key);
+			if (viewHistory != null)
+				FillList();
+		}
+
+		private void HistoryEnabledChanged(string key, object oldValue, object newValue)
+		{
+			bool enabled = settings.GetBool(key);
+			toolHistoryBack.Visible = enabled;
+			toolHistoryForward.Visible = enabled;
+			toolStripSeparatorHist.Visible = enabled;
+		}
+
+		private void TimeRangeEnabledChanged(string key, object oldValue, object newValue)
+		{
+			bool enabled = settings.GetBool(key);
+			toolStripLabelTR.Visible = enabled;
+			toolMenuTimeRange.Visible = enabled;
+			toolStripSeparatorTR.Visible = enabled;
+			// A hidden range can't be seen, so it is dropped
+			if (!enabled && db != null && (db.RangeDays != 0 || db.RangeYear != 0))
+			{
+				db.RangeDays = 0;
+				toolMenuTimeRange.Text = "Alle";
+				if (viewHistory != null)
+					FillList();
+			}
+		}
+
+		private void AutoCommitChanged(string key, object oldValue, object newValue)
+		{
+			db.AutoCommit = settings.GetBool(key);
+			modified = false;
+		}
+
+		#endregion Settings handlers
 	}
 }

@@ -203,7 +203,7 @@ namespace AmateurRadioLog
 					// The two QSL fields may be a number or '.' followed by four spaces, both of
 					// which mean "not updated".
 					Match qsomatch = Regex.Match(lines[i], "^\"([a-zA-Z0-9]{2,10})\",([0-9.]+),\"([a-zA-Z]*)\",\"([a-zA-Z0-9-]*)\",([0-9.]+|\\.    ),([0-9]{8}),\"([a-zA-Z0-9]*)\",([0-9]*),([0-9]*),([0-9]*),\"(.*)\",([0-9.]+|\\.    )$");
-					if (qsomatch.Groups.Count <= 1) throw new ApplicationException("Zeile " + lineno2 + " kann nicht verarbeitet werden: " + lines[i]);
+					if (!qsomatch.Success) throw new ApplicationException("Zeile " + lineno2 + " kann nicht verarbeitet werden: " + lines[i]);
 
 					QSO qso = new QSO(db);
 					qso.call = qsomatch.Groups[1].Value.Trim().ToUpper();
@@ -491,7 +491,7 @@ namespace AmateurRadioLog
 					// up to five characters. These are split into CEPT and extension with the
 					// slashes removed.
 					Match qsomatch = Regex.Match(lines[i], "^([0-9]{2})\\.([0-9]{2})\\.([0-9]{4})\t([0-9]{2}:[0-9]{2})\t([A-Z0-9]{1,3}/)?([^\t/]*)(/[^\t]{1,5})?\t([^\t]*)\t([^\t]*)\t([^\t]*)\t([0-9.]*)\t([^\t]*)(\t([^\t]*))?$", RegexOptions.IgnoreCase);
-					if (qsomatch.Groups.Count <= 1) throw new ApplicationException("Zeile " + lineno2 + " kann nicht verarbeitet werden: " + lines[i]);
+					if (!qsomatch.Success) throw new ApplicationException("Zeile " + lineno2 + " kann nicht verarbeitet werden: " + lines[i]);
 
 					// Rows whose call starts with "----" are skipped without saving.
 					if (!qsomatch.Groups[6].Value.Trim().StartsWith("----"))

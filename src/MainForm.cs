@@ -527,9 +527,6 @@ namespace AmateurRadioLog
 			// The list is filled after a short delay so the form can finish appearing first.
 			DelayedCall.Start(FillList, 20);
 
-			// The setting is forced to true right before it is read, so the update check always
-			// runs.
-			settings.Set("startup.checkforupdates", true);
 			if (settings.GetBool("startup.checkforupdates", true))
 			{
 				if (!settings.GetBool("startup.checkforupdates"))
