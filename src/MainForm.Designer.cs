@@ -1632,9 +1632,9 @@ namespace AmateurRadioLog
 			// 
 			// toolSearchText
 			// 
-			this.toolSearchText.AutoSize = false;
 			this.toolSearchText.Name = "toolSearchText";
 			this.toolSearchText.Size = new System.Drawing.Size(150, 21);
+			this.toolSearchText.TextBox.MinimumSize = new System.Drawing.Size(150, 0);
 			this.toolSearchText.ToolTipText = "Suchbegriff";
 			this.toolSearchText.TextChanged += new System.EventHandler(this.toolSearchText_TextChanged);
 			// 
