@@ -72,7 +72,13 @@ namespace AmateurRadioLog.Tests
 		/// <summary>Closes the window, answering a save prompt with answer.</summary>
 		public static List<string> Close(MainForm form, DialogResult answer = DialogResult.No)
 		{
-			List<string> texts = Answer(() => { form.Close(); Pump(100); }, answer);
+			List<string> texts = Answer(() =>
+			{
+				form.Close();
+				// A running list fill puts the close off until it has ended
+				for (DateTime end = DateTime.Now.AddSeconds(10); form.Visible && DateTime.Now < end; )
+					Pump(50);
+			}, answer);
 			form.Dispose();
 			return texts;
 		}
