@@ -1023,8 +1023,8 @@ namespace AmateurRadioLog
 
 		private void toolSettings_Click(object sender, EventArgs e)
 		{
-			// The one settings window hides itself and is shown again
-			if (settingsForm == null)
+			// The one settings window hides itself and is shown again; closed, it is made anew
+			if (settingsForm == null || settingsForm.IsDisposed)
 				settingsForm = new SettingsForm(this);
 			settingsForm.Show();
 			settingsForm.Activate();

@@ -71,7 +71,8 @@ namespace AmateurRadioLog.Tests
 				Assert.False(Ui.Get<ToolStripItem>(form, "toolMenuTimeRange").Available);
 				Assert.Single(Ui.List(form).Items);
 				Assert.True(Ui.Get<Database>(form, "db").AutoCommit);
-				settings.Hide();
+				settings.Close();
+				Assert.True(OpenSettings(form).Visible);
 				Ui.Close(form);
 			});
 		}

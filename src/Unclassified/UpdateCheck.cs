@@ -11,6 +11,7 @@ namespace Unclassified
 	/// </summary>
 	public class UpdateCheck
 	{
+		private readonly Version latest;
 		private readonly string website;
 
 		/// <summary>
@@ -23,12 +24,14 @@ namespace Unclassified
 			{
 				doc.LoadXml(client.DownloadString(url));
 			}
-			LatestVersion = doc.SelectSingleNode("/update/version").InnerText.Trim();
+			latest = new Version(doc.SelectSingleNode("/update/version").InnerText.Trim());
 			website = doc.SelectSingleNode("/update/website").InnerText.Trim();
-			new Version(LatestVersion);
 		}
 
-		public string LatestVersion { get; private set; }
+		public string LatestVersion
+		{
+			get { return latest.ToString(); }
+		}
 
 		public bool NewerAvailable
 		{
@@ -40,7 +43,7 @@ namespace Unclassified
 		/// </summary>
 		public bool IsNewer(string version)
 		{
-			return version == "" || new Version(LatestVersion) > new Version(version);
+			return version == "" || latest > new Version(version);
 		}
 
 		/// <summary>
