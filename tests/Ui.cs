@@ -80,6 +80,9 @@ namespace AmateurRadioLog.Tests
 					Pump(50);
 			}, answer);
 			form.Dispose();
+			// The log is closed once the commands that the program leaves undisposed are finalized
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 			return texts;
 		}
 
