@@ -1000,16 +1000,19 @@ namespace AmateurRadioLog
 
 		private void toolHistoryBack_Click(object sender, EventArgs e)
 		{
-			ViewHistory.ViewState state = viewHistory.Back();
-			if (state != null)
-				ViewState = state;
-			toolHistoryBack.Enabled = viewHistory.AllowBack;
-			toolHistoryForward.Enabled = viewHistory.AllowForward;
+			ShowHistoryState(viewHistory.Back());
 		}
 
 		private void toolHistoryForward_Click(object sender, EventArgs e)
 		{
-			ViewHistory.ViewState state = viewHistory.Forward();
+			ShowHistoryState(viewHistory.Forward());
+		}
+
+		/// <summary>
+		/// Applies a state from the history, if there is one, and updates the two buttons.
+		/// </summary>
+		private void ShowHistoryState(ViewHistory.ViewState state)
+		{
 			if (state != null)
 				ViewState = state;
 			toolHistoryBack.Enabled = viewHistory.AllowBack;

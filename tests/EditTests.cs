@@ -9,11 +9,6 @@ namespace AmateurRadioLog.Tests
 {
 	public class EditTests
 	{
-		private static string[] Calls(MainForm form)
-		{
-			return Ui.List(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-		}
-
 		private static string Text(MainForm form, string field)
 		{
 			return Ui.Get<Control>(form, field).Text;
@@ -49,7 +44,7 @@ namespace AmateurRadioLog.Tests
 				MainForm form = Ui.Start(log);
 				ListView list = Ui.List(form);
 				Assert.Equal("3 Verbindungen in der Ansicht", Ui.Get<ToolStripStatusLabel>(form, "toolStatusText").Text);
-				Assert.Equal(new[] { "DL1ABC", "DK2XY", "DL50FR" }, Calls(form));
+				Assert.Equal(new[] { "DL1ABC", "DK2XY", "DL50FR" }, Ui.Calls(form));
 				Assert.Equal(Color.Blue, list.Items[2].SubItems[0].ForeColor);
 				Assert.Equal(new[] { Color.Gray, Color.Olive, Color.ForestGreen }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[7].ForeColor));
 				Assert.Equal(Color.ForestGreen, list.Items[2].SubItems[8].ForeColor);
@@ -58,10 +53,10 @@ namespace AmateurRadioLog.Tests
 
 				Ui.Call(list, "OnColumnClick", new ColumnClickEventArgs(0));
 				Ui.Settle(form);
-				Assert.Equal(new[] { "DK2XY", "DL1ABC", "DL50FR" }, Calls(form));
+				Assert.Equal(new[] { "DK2XY", "DL1ABC", "DL50FR" }, Ui.Calls(form));
 				Ui.Call(list, "OnColumnClick", new ColumnClickEventArgs(0));
 				Ui.Settle(form);
-				Assert.Equal(new[] { "DL50FR", "DL1ABC", "DK2XY" }, Calls(form));
+				Assert.Equal(new[] { "DL50FR", "DL1ABC", "DK2XY" }, Ui.Calls(form));
 				Ui.Close(form);
 			});
 		}
@@ -74,7 +69,7 @@ namespace AmateurRadioLog.Tests
 			Ui.Run(() =>
 			{
 				MainForm form = Ui.Start(log);
-				Assert.Equal(new[] { "DL1BBB", "DL1CCC" }, Calls(form));
+				Assert.Equal(new[] { "DL1BBB", "DL1CCC" }, Ui.Calls(form));
 				Assert.Equal("2 Verbindungen in der Ansicht (begrenzte Ansicht, 3 vorhanden)", Ui.Get<ToolStripStatusLabel>(form, "toolStatusText").Text);
 				Ui.Close(form);
 			});
@@ -212,7 +207,7 @@ namespace AmateurRadioLog.Tests
 				Ui.Type(form, "CallText", "DL1BBB");
 				Assert.Single(Ui.Answer(() => Ui.Click(form, "toolRollback"), DialogResult.Yes));
 				Ui.Settle(form);
-				Assert.Equal(new[] { "DL1AAA" }, Calls(form));
+				Assert.Equal(new[] { "DL1AAA" }, Ui.Calls(form));
 				Ui.Click(form, "toolAdd");
 				Ui.Type(form, "CallText", "DL1CCC");
 				// Cancel keeps the window open, Yes saves and closes

@@ -7,11 +7,6 @@ namespace AmateurRadioLog.Tests
 {
 	public class SearchTests
 	{
-		private static string[] Calls(MainForm form)
-		{
-			return Ui.List(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-		}
-
 		private static void Search(MainForm form, string text)
 		{
 			Ui.Get<ToolStripTextBox>(form, "toolSearchText").Text = text;
@@ -43,39 +38,39 @@ namespace AmateurRadioLog.Tests
 			{
 				MainForm form = Ui.Start(log);
 				Search(form, "DL");
-				Assert.Equal(new[] { "DL2XYZ", "DL1ABC" }, Calls(form));
+				Assert.Equal(new[] { "DL2XYZ", "DL1ABC" }, Ui.Calls(form));
 				Search(form, "Fieldday");
-				Assert.Empty(Calls(form));
+				Assert.Empty(Ui.Calls(form));
 				Assert.True(Ui.Get<Label>(form, "NothingFoundLabel").Visible);
 				Click(form, "toolMenuRemarks");
-				Assert.Equal(new[] { "DL1ABC" }, Calls(form));
+				Assert.Equal(new[] { "DL1ABC" }, Ui.Calls(form));
 				Click(form, "toolClearSearch");
-				Assert.Equal(3, Calls(form).Length);
+				Assert.Equal(3, Ui.Calls(form).Length);
 
 				Click(form, "toolMenuUnsentQSL");
-				Assert.Equal(new[] { "DK2XY" }, Calls(form));
+				Assert.Equal(new[] { "DK2XY" }, Ui.Calls(form));
 				Click(form, "toolMenuRcvdQSL");
 				Assert.Equal("qsl:+rcvd", Ui.Get<ToolStripTextBox>(form, "toolSearchText").Text);
-				Assert.Equal(new[] { "DL2XYZ", "DK2XY" }, Calls(form));
+				Assert.Equal(new[] { "DL2XYZ", "DK2XY" }, Ui.Calls(form));
 				Click(form, "toolMenuAllQSL");
-				Assert.Equal(3, Calls(form).Length);
+				Assert.Equal(3, Ui.Calls(form).Length);
 				Search(form, "dok:+set");
-				Assert.Equal(new[] { "DK2XY", "DL1ABC" }, Calls(form));
+				Assert.Equal(new[] { "DK2XY", "DL1ABC" }, Ui.Calls(form));
 				Click(form, "toolClearFind");
 
 				Select(form, "DL1ABC");
 				Click(form, "toolMenuSameBand");
-				Assert.Equal(new[] { "DL2XYZ", "DL1ABC" }, Calls(form));
+				Assert.Equal(new[] { "DL2XYZ", "DL1ABC" }, Ui.Calls(form));
 				foreach (string same in new[] { "toolMenuSameName", "toolMenuSameDate", "toolMenuSameDOK", "toolMenuSameCall" })
 				{
 					Select(form, "DL1ABC");
 					Click(form, same);
-					Assert.Equal(new[] { "DL1ABC" }, Calls(form));
+					Assert.Equal(new[] { "DL1ABC" }, Ui.Calls(form));
 				}
 				Assert.Equal("DL1ABC", Ui.Get<ToolStripTextBox>(form, "toolSearchText").Text);
 				Ui.Call(form, "linkSearchOpCall_LinkClicked", null, null);
 				Ui.Settle(form);
-				Assert.Equal(new[] { "DL2XYZ" }, Calls(form));
+				Assert.Equal(new[] { "DL2XYZ" }, Ui.Calls(form));
 				Ui.Close(form);
 			});
 		}
@@ -91,20 +86,20 @@ namespace AmateurRadioLog.Tests
 				MainForm form = Ui.Start(log);
 				ToolStripDropDownItem range = Ui.Get<ToolStripDropDownItem>(form, "toolMenuTimeRange");
 				Assert.Equal("Ein Jahr", range.Text);
-				Assert.Equal(new[] { "DL1BBB", "DL1AAA" }, Calls(form));
+				Assert.Equal(new[] { "DL1BBB", "DL1AAA" }, Ui.Calls(form));
 				Click(form, "toolMenu1Week");
-				Assert.Equal(new[] { "DL1AAA" }, Calls(form));
+				Assert.Equal(new[] { "DL1AAA" }, Ui.Calls(form));
 				Assert.Equal("Eine Woche", range.Text);
 				Click(form, "toolMenu2Years");
-				Assert.Equal(new[] { "DL1CCC", "DL1BBB", "DL1AAA" }, Calls(form));
+				Assert.Equal(new[] { "DL1CCC", "DL1BBB", "DL1AAA" }, Ui.Calls(form));
 				Click(form, "toolMenuAllTime");
-				Assert.Equal(4, Calls(form).Length);
+				Assert.Equal(4, Ui.Calls(form).Length);
 
 				string year = DateTime.Now.AddDays(-800).Year.ToString();
 				Assert.Equal(DateTime.Now.Year - int.Parse(year) + 1, range.DropDownItems.Cast<ToolStripItem>().Count(i => i.Text.Length == 4 && char.IsDigit(i.Text[0])));
 				range.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == year).PerformClick();
 				Ui.Settle(form);
-				Assert.Equal(new[] { "DL1DDD" }, Calls(form));
+				Assert.Equal(new[] { "DL1DDD" }, Ui.Calls(form));
 				Assert.Equal(year, range.Text);
 				Ui.Close(form);
 			});
@@ -125,18 +120,18 @@ namespace AmateurRadioLog.Tests
 				Ui.Pump(3100);
 				Ui.Call(Ui.List(form), "OnColumnClick", new ColumnClickEventArgs(0));
 				Search(form, "DL");
-				Assert.Equal(new[] { "DL1AAA", "DL1CCC" }, Calls(form));
+				Assert.Equal(new[] { "DL1AAA", "DL1CCC" }, Ui.Calls(form));
 				Assert.True(back.Enabled);
 
 				Ui.Call(form, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.Left));
 				Ui.Settle(form);
-				Assert.Equal(new[] { "DL1AAA", "DK1BBB", "DL1CCC" }, Calls(form));
+				Assert.Equal(new[] { "DL1AAA", "DK1BBB", "DL1CCC" }, Ui.Calls(form));
 				Assert.Equal(new[] { "DK1BBB" }, Ui.List(form).SelectedItems.Cast<ListViewItem>().Select(i => i.Text));
 				Assert.Equal("", Ui.Get<ToolStripTextBox>(form, "toolSearchText").Text);
 				Assert.False(back.Enabled);
 
 				Click(form, "toolHistoryForward");
-				Assert.Equal(new[] { "DL1AAA", "DL1CCC" }, Calls(form));
+				Assert.Equal(new[] { "DL1AAA", "DL1CCC" }, Ui.Calls(form));
 				Assert.Equal("DL", Ui.Get<ToolStripTextBox>(form, "toolSearchText").Text);
 				Assert.False(Ui.Get<ToolStripItem>(form, "toolHistoryForward").Enabled);
 				Ui.Close(form);
@@ -167,7 +162,7 @@ namespace AmateurRadioLog.Tests
 				LinkLabel link = (LinkLabel) table.GetControlFromPosition(4, 2);
 				Ui.Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
 				Ui.Settle(form);
-				Assert.Equal(new[] { "DL1CCC", "DL1DDD" }, Calls(form).OrderBy(c => c));
+				Assert.Equal(new[] { "DL1CCC", "DL1DDD" }, Ui.Calls(form).OrderBy(c => c));
 				dokForm.Close();
 				Ui.Close(form);
 			});

@@ -198,6 +198,12 @@ namespace AmateurRadioLog.Tests
 			return Get<ListView>(form, "QsoList");
 		}
 
+		/// <summary>The calls of the list, top to bottom.</summary>
+		public static string[] Calls(MainForm form)
+		{
+			return List(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+		}
+
 		public static void Click(MainForm form, string item)
 		{
 			Get<ToolStripItem>(form, item).PerformClick();
