@@ -198,8 +198,8 @@ namespace AmateurRadioLog
 					string lineno2 = lineno.ToString();
 
 					// A line holding only the character 0x1A ends the data. Lines after it are
-					// neither imported nor counted.
-					if (lines[i] == "\x1a") break; // EOF Marker
+					// neither imported nor counted. Mono's code page 850 decodes that byte as 0x1C.
+					if (lines[i] == "\x1a" || lines[i] == "\x1c") break; // EOF Marker
 					// The two QSL fields may be a number or '.' followed by four spaces, both of
 					// which mean "not updated".
 					Match qsomatch = Regex.Match(lines[i], "^\"([a-zA-Z0-9]{2,10})\",([0-9.]+),\"([a-zA-Z]*)\",\"([a-zA-Z0-9-]*)\",([0-9.]+|\\.    ),([0-9]{8}),\"([a-zA-Z0-9]*)\",([0-9]*),([0-9]*),([0-9]*),\"(.*)\",([0-9.]+|\\.    )$");

@@ -16,7 +16,11 @@ namespace AmateurRadioLog.Tests
 		{
 			string log = Ui.NewLog();
 			string file = Path.Combine(Path.GetDirectoryName(log), "import.txt");
-			File.WriteAllLines(file, lines, Encoding.UTF8);
+			// A file with the DOS end-of-file marker comes from a DOS program: code page 850, no byte order mark
+			if (lines.Contains("\x1a"))
+				File.WriteAllBytes(file, lines.SelectMany(l => (l == "\x1a" ? new byte[] { 0x1a } : Encoding.GetEncoding(850).GetBytes(l)).Concat(new byte[] { 13, 10 })).ToArray());
+			else
+				File.WriteAllLines(file, lines, Encoding.UTF8);
 			List<string> shown = null;
 			Exception thrown = null;
 			Ui.Run(() => shown = Ui.Answer(() => thrown = Record.Exception(() => new MainForm(new[] { "/import", file, log }))));
