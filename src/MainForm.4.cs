@@ -840,6 +840,7 @@ namespace AmateurRadioLog
 		private void toolClearFind_Click(object sender, EventArgs e)
 		{
 			toolSearchText.Text = "";
+			SetTimeRange(0, "Alle");
 		}
 
 		private void toolMenuSearchInItem_Click(object sender, EventArgs e)

@@ -101,6 +101,9 @@ namespace AmateurRadioLog.Tests
 				Ui.Settle(form);
 				Assert.Equal(new[] { "DL1DDD" }, Ui.Calls(form));
 				Assert.Equal(year, range.Text);
+				Click(form, "toolClearFind");
+				Assert.Equal(4, Ui.Calls(form).Length);
+				Assert.Equal("Alle", range.Text);
 				Ui.Close(form);
 			});
 		}
