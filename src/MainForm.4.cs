@@ -949,6 +949,7 @@ namespace AmateurRadioLog
 		{
 			db.RangeDays = days;
 			toolMenuTimeRange.Text = text;
+			searchTimeout.Cancel();
 			FillList();
 		}
 
