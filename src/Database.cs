@@ -23,7 +23,7 @@ namespace AmateurRadioLog
     private MainForm mainForm;
 
     // --- ErweiterteSQLiteDB 20250731 ---
-    /// <summary>OrderCol darf leer sein, "call", "freq", "mode", "date", "dok" oder "eyear" und beschreibt, wie die Liste sortiert sein soll.</summary>
+    /// <summary>OrderCol darf leer sein, "call", "freq", "mode", "date, timestart", "dok", "name" oder "qth" und beschreibt, wie die Liste sortiert sein soll.</summary>
     private string orderCol;
     /// <summary>True, wenn OrderCol aufsteigend (ASC) oder false, wenn OrderCol absteigend (DESC) sortiert werden soll.</summary>
     private bool orderAsc;
@@ -309,12 +309,14 @@ namespace AmateurRadioLog
           if (!autoCommit)
           {
             // Uncommitted changes are discarded here, because VACUUM cannot run inside an open
-            // transaction. No new transaction is started afterwards.
+            // transaction. A new transaction is started afterwards.
             ta.Rollback();
           }
           SQLiteCommand cmd = new SQLiteCommand("VACUUM", conn);
           cmd.ExecuteNonQuery();
           cmd.Dispose();
+          if (!autoCommit)
+            ta = conn.BeginTransaction();
         }
       }
       catch (SQLiteException e)
@@ -565,7 +567,7 @@ namespace AmateurRadioLog
         {
           string orderCol2 = orderCol;
           // Only call, freq, mode, dok and name get tiebreaker columns. Any other column name
-          // (date, eyear and so on) goes into ORDER BY exactly as stored.
+          // (date, qth and so on) goes into ORDER BY exactly as stored.
           if (orderCol2 == "call")
             orderCol2 = orderCol2 + ", band, mode, date, timestart";
           else if (orderCol2 == "freq")

@@ -365,7 +365,7 @@ namespace AmateurRadioLog
         #region QsoList background filling
 
         /// <summary>
-        /// This runs on the worker thread but builds items and swaps them into QsoList directly.
+        /// This builds the items on the worker thread and has the UI thread swap them into QsoList.
         /// Cancellation leaves the old items in place, because it returns before the Clear.
         /// </summary>
         private void backgroundFillList_DoWork(object sender, DoWorkEventArgs e)
@@ -447,24 +447,27 @@ namespace AmateurRadioLog
                 }
             }
 
-            // Only the hiding is done here. The completed handler sets the final visibility from
-            // the item count.
-            if (i > 0)
-                NothingFoundLabel.Visible = false;
+            // The swap runs on the UI thread. Only the hiding is done here. The completed handler
+            // sets the final visibility from the item count.
+            Invoke((MethodInvoker) delegate
+            {
+                if (i > 0)
+                    NothingFoundLabel.Visible = false;
 
-            try
-            {
-                // This freezes redrawing during Clear and AddRange to avoid flicker. The finally
-                // block always unfreezes it, even if adding fails.
-                LockWindowUpdate(QsoList.Handle.ToInt32());
-                QsoList.Items.Clear();
-                QsoList.Items.AddRange(qsoListItems.ToArray());
-                UpdateLastColumnWidth();
-            }
-            finally
-            {
-                LockWindowUpdate(0);
-            }
+                try
+                {
+                    // This freezes redrawing during Clear and AddRange to avoid flicker. The finally
+                    // block always unfreezes it, even if adding fails.
+                    LockWindowUpdate(QsoList.Handle.ToInt32());
+                    QsoList.Items.Clear();
+                    QsoList.Items.AddRange(qsoListItems.ToArray());
+                    UpdateLastColumnWidth();
+                }
+                finally
+                {
+                    LockWindowUpdate(0);
+                }
+            });
         }
 
         private void backgroundFillList_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -621,6 +624,7 @@ namespace AmateurRadioLog
                     if ((lvi.Tag as QSO).id == qso.id)
                     {
                         item = lvi;
+                        item.Tag = qso;
                         break;
                     }
                 }

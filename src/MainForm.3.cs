@@ -163,6 +163,7 @@ namespace AmateurRadioLog
             DOKText.Text = "";
             SDOKCheckbox.Checked = false;
             LocatorText.Text = "";
+            DistanceText.Text = "";
             QslSentText.Text = "";
             QslRcvdText.Text = "";
             RemarksText.Text = "";

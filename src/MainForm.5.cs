@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -75,7 +76,7 @@ namespace AmateurRadioLog
 					{
 						// The frequency is stored in MHz. Band names map to the lower edge of the
 						// band, and unit suffixes are scaled, e.g. "7050khz" gives 7.05 and
-						// "1.3ghz" gives 1300. A bare number is taken as MHz.
+						// "1,3ghz" gives 1300. A bare number is taken as MHz.
 						columns[8] = columns[8].Trim().ToLower();
 						if (columns[8] == "") qso.freq = 0;
 						else if (columns[8] == "160m") qso.freq = 01.8;
@@ -525,7 +526,7 @@ namespace AmateurRadioLog
 							}
 						}
 						if (qsomatch.Groups[11].Value.Trim() == "") qso.freq = 0;
-						else qso.freq = double.Parse(qsomatch.Groups[11].Value.Trim());
+						else qso.freq = double.Parse(qsomatch.Groups[11].Value.Trim(), CultureInfo.InvariantCulture);
 						// The frequency values 35 and 813 are rewritten as 3.5 and 1240 MHz.
 						if (qso.freq == 35) qso.freq = 3.5;
 						if (qso.freq == 813) qso.freq = 1240;
@@ -546,9 +547,9 @@ namespace AmateurRadioLog
 						qso.myloc = "";
 						
 						qso.Save();
+						counter++;
 					}
 				}
-				counter = lines.Length - 1;
 			}
 			else
 			{

@@ -331,10 +331,9 @@ namespace AmateurRadioLog
 			// Commandline parsen	
 			for (int iArg=0; iArg<args.Length; iArg++)
 			{
-				if (args[iArg].ToLower() == "/import")
+				if (args[iArg].ToLower() == "/import" && iArg + 1 < args.Length)
 				{
-					// The value after /import is read without a bounds check, so a trailing
-					// /import with no file name throws IndexOutOfRangeException.
+					// A trailing /import with no file name shows the usage below.
 					iArg++;
 					importFile = args[iArg];
 					if (! File.Exists(importFile))
@@ -344,7 +343,7 @@ namespace AmateurRadioLog
 						throw new ApplicationException("Die zu importierende Datei existiert nicht.");
 					}
 				}
-				else if (args[iArg].ToLower() == "/?")
+				else if (args[iArg].ToLower() == "/?" || args[iArg].ToLower() == "/import")
 				{
 					MessageBox.Show("Aufruf: AmateurRadioLog.exe [Optionen] DBDatei\nOptionen:\n    /? - Diese Information\n    /import ‹TXTDatei› - Datei ‹TXTDatei› importieren. Vorhandene Einträge werden nicht gelöscht!",
 						"Aufrufinformationen", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -416,8 +415,8 @@ namespace AmateurRadioLog
 			settings.AddHandler("appearance.filter.timerange.enabled", TimeRangeEnabledChanged, true);
 
 			// The backup overwrites any previous .bak file and is made before the database is
-			// opened, so it holds the state from before this session.
-			if (settings.GetBool("database.backuponstart"))
+			// opened, so it holds the state from before this session. A new log has none.
+			if (settings.GetBool("database.backuponstart") && File.Exists(dbFile))
 			{
 				File.Copy(dbFile, dbFile+".bak", true);
 			}

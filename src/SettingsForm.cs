@@ -338,17 +338,17 @@ namespace AmateurRadioLog
 			if (manualAnimation) return;
 			manualAnimation = true;
 
-			if (tabControl1.SelectedTab == tabStartup)
+			if (e.TabPage == tabStartup)
 			{
 				toolStartup_Click(null, null);
 				return;
 			}
-			if (tabControl1.SelectedTab == tabAppearance)
+			if (e.TabPage == tabAppearance)
 			{
 				toolAppearance_Click(null, null);
 				return;
 			}
-			if (tabControl1.SelectedTab == tabDefaults)
+			if (e.TabPage == tabDefaults)
 			{
 				toolDefaults_Click(null, null);
 				return;

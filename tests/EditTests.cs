@@ -216,6 +216,14 @@ namespace AmateurRadioLog.Tests
 				Assert.Single(Ui.Close(form, DialogResult.Yes));
 			});
 			Assert.Equal(new[] { "DL1AAA", "DL1CCC" }, Ui.Query(log, "SELECT call FROM qsos ORDER BY id"));
+
+			// Compressing leaves a transaction open for the next commit
+			Database db = new Database(log, null);
+			db.Compress();
+			new QSO(db) { call = "DL1DDD" }.Save();
+			db.Commit();
+			db.Close();
+			Assert.Equal(new[] { "3" }, Ui.Query(log, "SELECT COUNT(*) FROM qsos"));
 		}
 
 		[Fact]

@@ -70,8 +70,9 @@ namespace AmateurRadioLog.Tests
 			List<string> contest = Imported("cept, call, ext, date, timestart, name, qth, reportsent, freq, mode, remarks", 2, new[] {
 				Tabs("DATUM", "UTC", "RUFZEICHEN", "NAME", "QTH", "RST", "MHZ", "MODE", "BEMERKUNGEN"),
 				Tabs("05.03.2024", "09:05", "OE/DL1ABC/P", "Hans", "Wien", "59", "3.5", "SSB", "Test"),
-				Tabs("06.03.2024", "10:00", "----", "", "", "", "", "", "") });
-			Assert.Equal(new[] { "OE|DL1ABC|P|2024-03-05|09:05|Hans|Wien|59|3,5|SSB|Test" }, contest);
+				Tabs("06.03.2024", "10:00", "----", "", "", "", "", "", ""),
+				Tabs("07.03.2024", "11:00", "DK2XY", "", "", "", "14.074", "FT8", "") });
+			Assert.Equal(new[] { "OE|DL1ABC|P|2024-03-05|09:05|Hans|Wien|59|3,5|SSB|Test", "|DK2XY||2024-03-07|11:00|||0|14,074|FT8|" }, contest);
 		}
 
 		[Fact]
