@@ -22,7 +22,6 @@ namespace AmateurRadioLog
 
     private MainForm mainForm;
 
-    // --- ErweiterteSQLiteDB 20250731 ---
     /// <summary>OrderCol darf leer sein, "call", "freq", "mode", "date, timestart", "dok", "name" oder "qth" und beschreibt, wie die Liste sortiert sein soll.</summary>
     private string orderCol;
     /// <summary>True, wenn OrderCol aufsteigend (ASC) oder false, wenn OrderCol absteigend (DESC) sortiert werden soll.</summary>
@@ -136,14 +135,12 @@ namespace AmateurRadioLog
 
       try
       {
-        // --- ErweiterteSQLiteDB 20250801 ---
         cmd = new SQLiteCommand("SELECT band FROM qsos LIMIT 1", conn);
         cmd.ExecuteNonQuery();
         cmd.Dispose();
       }
       catch
       {
-        // --- ErweiterteSQLiteDB 20250801 ---
         cmd = new SQLiteCommand("ALTER TABLE qsos ADD COLUMN band INTEGER", conn);
         cmd.ExecuteNonQuery();
         cmd.Dispose();
@@ -275,14 +272,12 @@ namespace AmateurRadioLog
 
       try
       {
-        // --- ErweiterteSQLiteDB 20250803 ---
         cmd = new SQLiteCommand("SELECT myopcall FROM qsos LIMIT 1", conn);
         cmd.ExecuteNonQuery();
         cmd.Dispose();
       }
       catch
       {
-        // --- ErweiterteSQLiteDB 20250803 ---
         cmd = new SQLiteCommand("ALTER TABLE qsos ADD COLUMN myopcall TEXT", conn);
         cmd.ExecuteNonQuery();
         cmd.Dispose();
@@ -392,7 +387,6 @@ namespace AmateurRadioLog
         string filter = "";
 
         int fieldcount = 0;
-        // --- ErweiterteSQLiteDB 20250731 ---
         bool enableDupesFilter = false;
         // An empty filter text skips all word parsing. Without a day or year range, the query then
         // has no WHERE clause.
@@ -407,10 +401,8 @@ namespace AmateurRadioLog
             // fieldcount is reset for each word so the first field condition of a word gets no
             // leading " OR ".
             fieldcount = 0;
-            // --- ErweiterteSQLiteDB 20250731 ---
             if (word.ToLower().StartsWith("qsl:"))
             {
-              // --- ErweiterteSQLiteDB 20250731 - Neue QSL-Suchanfrage
               if (word.ToLower().Contains("tosend"))
               {
                 enableDupesFilter = true;
@@ -418,7 +410,7 @@ namespace AmateurRadioLog
                 // with the same call, band, mode and DOK has a card both sent and received. The
                 // values '', '-', 'E' and 'D' count as "no card" here, as in the -/+ filters
                 // below.
-                wordFilter += (wordFilter != "" ? " AND " : "") + "(qslsent = '' AND NOT EXISTS (SELECT * FROM qsos a WHERE a.id != q.id AND a.call = q.call AND a.band = q.band AND a.mode = q.mode AND a.dok = q.dok AND a.qslsent NOT IN ('', '-', 'E', 'D') AND a.qslrcvd NOT IN ('', '-', 'E', 'D')))"; // --- ErweiterteSQLiteDB 20250824 ---
+                wordFilter += (wordFilter != "" ? " AND " : "") + "(qslsent = '' AND NOT EXISTS (SELECT * FROM qsos a WHERE a.id != q.id AND a.call = q.call AND a.band = q.band AND a.mode = q.mode AND a.dok = q.dok AND a.qslsent NOT IN ('', '-', 'E', 'D') AND a.qslrcvd NOT IN ('', '-', 'E', 'D')))";
               }
               else
               {
@@ -434,10 +426,8 @@ namespace AmateurRadioLog
                   wordFilter += (wordFilter != "" ? " AND " : "") + "NOT (upper(qslsent) IN ('', '-', 'D', 'E'))";
               }
             }
-            // --- ErweiterteSQLiteDB 20250801 ---
             else if (word.ToLower().StartsWith("dok:"))
             {
-              // --- ErweiterteSQLiteDB 20250801 - Neue DOK-Suchanfrage
               if (word.ToLower().Contains("+set"))
                 wordFilter += (wordFilter != "" ? " AND " : "") + "NOT (dok IN ('', '-'))";
               if (word.ToLower().Contains("-set"))
@@ -476,7 +466,6 @@ namespace AmateurRadioLog
               }
               if (FilterFreq)
               {
-                // --- ErweiterteSQLiteDB 20250801 ---
                 string s = word.Replace(',', '.');
                 // These map a typed frequency onto the band number stored by the upgrade below:
                 // 0.1 maps to band 1, 1.8 to band 2, 3.5 to band 3 and 5.3 to band 5. Any other
@@ -486,7 +475,6 @@ namespace AmateurRadioLog
                 else if (s == "3.5") s= "3";
                 else if (s == "5.3") s = "5";
 
-                // --- ErweiterteSQLiteDB 20250801 ---
                 wordFilter += (fieldcount > 0 ? " OR " : "") + "band = " + FullQuote(s);
                 fieldcount++;
               }
@@ -589,13 +577,11 @@ namespace AmateurRadioLog
           }
         }
 
-        // --- ErweiterteSQLiteDB 20250801 ---
         List<QSO> list = new List<QSO>();
         // The alias q is needed by the tosend subquery, which refers to q.id. The count and the
         // list query must use the same filter so that the percentage is based on the right total.
-        SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(*) FROM qsos q" + /* --- ErweiterteSQLiteDB 20250731 --- */ filter, conn);
+        SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(*) FROM qsos q" + filter, conn);
         fieldcount = int.Parse(cmd.ExecuteScalar().ToString());
-        // --- ErweiterteSQLiteDB 20250830 ---
         int maxQsosInList = mainForm.Settings.GetInt("qsolist.limit", 0);
         string limitstring = "";
         mainForm.IsCountLimited = maxQsosInList > 0 && fieldcount > maxQsosInList;
@@ -625,7 +611,7 @@ namespace AmateurRadioLog
           QSO qso = new QSO(this);
           // SQLite returns integer columns as long. The unboxing cast has to be (long) first,
           // because a direct (int) cast of the boxed value would throw.
-          qso.id = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(0);
+          qso.id = (int)(long)reader.GetValue(0);
           qso.call = reader.GetValue(1).ToString();
           qso.ext = reader.GetValue(2).ToString();
           qso.cept = reader.GetValue(3).ToString();
@@ -635,17 +621,16 @@ namespace AmateurRadioLog
           // This throws if freq is NULL or was stored as an integer, because the boxed value is
           // then not a double.
           qso.freq = (double)reader.GetValue(8);
-          qso.reportsent = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(9);
-          qso.reportrcvd = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(10);
+          qso.reportsent = (int)(long)reader.GetValue(9);
+          qso.reportrcvd = (int)(long)reader.GetValue(10);
           qso.remarks = reader.GetValue(11).ToString();
           qso.name = reader.GetValue(12).ToString();
           qso.qth = reader.GetValue(13).ToString();
           qso.dok = reader.GetValue(14).ToString();
-          qso.sdok = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(15) != 0;
+          qso.sdok = (int)(long)reader.GetValue(15) != 0;
           qso.qslsent = reader.GetValue(22).ToString();
           qso.qslrcvd = reader.GetValue(23).ToString();
 
-          // --- ErweiterteSQLiteDB 20250801 ---
           bool skip = false;
           // With the tosend filter on, only the first row seen for each call, band, mode and DOK
           // combination is kept. Which row that is depends on the ORDER BY clause, and each check
@@ -722,7 +707,7 @@ namespace AmateurRadioLog
         while (reader.Read())
         {
           QSO qso = new QSO(this);
-          qso.id = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(0);
+          qso.id = (int)(long)reader.GetValue(0);
           qso.call = reader.GetValue(1).ToString();
           qso.ext = reader.GetValue(2).ToString();
           qso.cept = reader.GetValue(3).ToString();
@@ -731,19 +716,19 @@ namespace AmateurRadioLog
           qso.timeend = reader.GetValue(6).ToString();
           qso.mode = reader.GetValue(7).ToString();
           qso.freq = (double)reader.GetValue(8);
-          qso.reportsent = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(9);
-          qso.reportrcvd = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(10);
+          qso.reportsent = (int)(long)reader.GetValue(9);
+          qso.reportrcvd = (int)(long)reader.GetValue(10);
           qso.remarks = reader.GetValue(11).ToString();
           qso.name = reader.GetValue(12).ToString();
           qso.qth = reader.GetValue(13).ToString();
           qso.dok = reader.GetValue(14).ToString();
-          qso.sdok = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(15) != 0;
+          qso.sdok = (int)(long)reader.GetValue(15) != 0;
           qso.contestcall = reader.GetValue(16).ToString();
           qso.contestname = reader.GetValue(17).ToString();
           qso.relaisname = reader.GetValue(18).ToString();
           qso.opcall = reader.GetValue(19).ToString();
           qso.locator = reader.GetValue(20).ToString();
-          qso.distance = (int/* --- ErweiterteSQLiteDB 20250827 --- */)(long)reader.GetValue(21);
+          qso.distance = (int)(long)reader.GetValue(21);
           qso.qslsent = reader.GetValue(22).ToString();
           qso.qslrcvd = reader.GetValue(23).ToString();
           qso.myext = reader.GetValue(24).ToString();
@@ -812,7 +797,7 @@ namespace AmateurRadioLog
         if (reader.Read())
         {
           QSO qso = new QSO(this);
-          qso.id = (int/* --- ErweiterteSQLiteDB 20250801 --- */)(long)reader.GetValue(0);
+          qso.id = (int)(long)reader.GetValue(0);
           qso.call = reader.GetValue(1).ToString();
           qso.ext = reader.GetValue(2).ToString();
           qso.cept = reader.GetValue(3).ToString();
@@ -821,19 +806,19 @@ namespace AmateurRadioLog
           qso.timeend = reader.GetValue(6).ToString();
           qso.mode = reader.GetValue(7).ToString();
           qso.freq = (double)reader.GetValue(8);
-          qso.reportsent = (int/* --- ErweiterteSQLiteDB 20250801 --- */)(long)reader.GetValue(9);
-          qso.reportrcvd = (int/* --- ErweiterteSQLiteDB 20250801 --- */)(long)reader.GetValue(10);
+          qso.reportsent = (int)(long)reader.GetValue(9);
+          qso.reportrcvd = (int)(long)reader.GetValue(10);
           qso.remarks = reader.GetValue(11).ToString();
           qso.name = reader.GetValue(12).ToString();
           qso.qth = reader.GetValue(13).ToString();
           qso.dok = reader.GetValue(14).ToString();
-          qso.sdok = (int/* --- ErweiterteSQLiteDB 20250801 --- */)(long)reader.GetValue(15) != 0;
+          qso.sdok = (int)(long)reader.GetValue(15) != 0;
           qso.contestcall = reader.GetValue(16).ToString();
           qso.contestname = reader.GetValue(17).ToString();
           qso.relaisname = reader.GetValue(18).ToString();
           qso.opcall = reader.GetValue(19).ToString();
           qso.locator = reader.GetValue(20).ToString();
-          qso.distance = (int/* --- ErweiterteSQLiteDB 20250801 --- */)(long)reader.GetValue(21);
+          qso.distance = (int)(long)reader.GetValue(21);
           qso.qslsent = reader.GetValue(22).ToString();
           qso.qslrcvd = reader.GetValue(23).ToString();
           qso.myext = reader.GetValue(24).ToString();
@@ -877,7 +862,7 @@ namespace AmateurRadioLog
         cmd = new SQLiteCommand("SELECT last_insert_rowid()", conn);
         object count = cmd.ExecuteScalar();
         cmd.Dispose();
-        qso.id = (int/* --- ErweiterteSQLiteDB 20250801 --- */)(long)count;
+        qso.id = (int)(long)count;
       }
     }
 
@@ -893,7 +878,7 @@ namespace AmateurRadioLog
           ", contestcall = " + FullQuote(qso.contestcall) + ", contestname = " + FullQuote(qso.contestname) + ", relaisname = " + FullQuote(qso.relaisname) + ", opcall = " + FullQuote(qso.opcall) + ", locator = " + FullQuote(qso.locator) + ", distance = " + FullQuote(qso.distance) +
           ", qslsent = " + FullQuote(qso.qslsent) + ", qslrcvd = " + FullQuote(qso.qslrcvd) +
           ", myext = " + FullQuote(qso.myext) + ", mycept = " + FullQuote(qso.mycept) + ", myloc = " + FullQuote(qso.myloc) +
-          ", band = " + FullQuote(qso.band) + ", myopcall = " + FullQuote(qso.myopcall) + // --- ErweiterteSQLiteDB 20250803 ---
+          ", band = " + FullQuote(qso.band) + ", myopcall = " + FullQuote(qso.myopcall) +
           " WHERE id = " + qso.id.ToString();
         SQLiteCommand cmd = new SQLiteCommand(update, conn);
         int fieldcount = cmd.ExecuteNonQuery();
@@ -921,7 +906,6 @@ namespace AmateurRadioLog
       }
     }
 
-    // --- ErweiterteSQLiteDB 20250731 ---
     public Dictionary<int, List<string>> GetDOKsProBand()
     {
       lock (this)
@@ -931,7 +915,6 @@ namespace AmateurRadioLog
         SQLiteDataReader reader = cmd.ExecuteReader();
         while (reader.Read())
         {
-          // --- ErweiterteSQLiteDB 20250731 ---
           QSO qso = new QSO(this);
           qso.cept = reader.GetValue(0).ToString();
           // Parsing the text form depends on the current culture. With a comma decimal separator,
@@ -940,7 +923,6 @@ namespace AmateurRadioLog
           qso.dok = reader.GetValue(2).ToString();
           qso.qslrcvd = reader.GetValue(3).ToString();
 
-          // --- ErweiterteSQLiteDB 20250731 ---
           if (qso.band >= 1 && qso.isqslrcvd && qso.dok != "" && qso.cept == "")
           {
             if (!dicDOKsProBand.ContainsKey(qso.band))
@@ -955,7 +937,6 @@ namespace AmateurRadioLog
       }
     }
 
-    // --- ErweiterteSQLiteDB 20250731 ---
     public Dictionary<int, List<int>> GetDOKCountProBand()
     {
       lock (this)
@@ -966,7 +947,6 @@ namespace AmateurRadioLog
         SQLiteDataReader reader = cmd.ExecuteReader();
         while (reader.Read())
         {
-          // --- ErweiterteSQLiteDB 20250731 ---
           QSO qso = new QSO(this);
           qso.cept = reader.GetValue(0).ToString();
           qso.freq = double.Parse(reader.GetValue(1).ToString());
@@ -997,7 +977,6 @@ namespace AmateurRadioLog
         reader.Close();
         cmd.Dispose();
 
-        // --- ErweiterteSQLiteDB 20250731 ---
         Dictionary<int, List<int>> countDicDOKs = new Dictionary<int, List<int>>();
         // Result per band: [0] = count of normal DOKs, [1] = count of special ones if present. For
         // example, a band with 3 normal and 2 special gives [3, 2].
