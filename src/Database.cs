@@ -454,12 +454,12 @@ namespace AmateurRadioLog
                 string[] tokens = word.Replace('/', '.').Replace('-', '.').Split('.');
                 foreach (string token in tokens)
                 {
-                  string s2 = token;
-                  if ((s2.Length == 1) && (s2 != "0"))
-                    s2 = "0" + s2;
-                  else if (s2 == "0")
-                    s2 += "_";
-                  s = s2 + (s != "" ? "-" : "") + s;
+                  string part = token;
+                  if ((part.Length == 1) && (part != "0"))
+                    part = "0" + part;
+                  else if (part == "0")
+                    part += "_";
+                  s = part + (s != "" ? "-" : "") + s;
                 }
                 wordFilter += (fieldcount > 0 ? " OR " : "") + "date LIKE '" + QuoteForLike(s) + "'";
                 fieldcount++;
@@ -553,20 +553,20 @@ namespace AmateurRadioLog
         string ordersql = "";
         if (orderCol != "")
         {
-          string orderCol2 = orderCol;
+          string orderColumns = orderCol;
           // Only call, freq, mode, dok and name get tiebreaker columns. Any other column name
           // (date, qth and so on) goes into ORDER BY exactly as stored.
-          if (orderCol2 == "call")
-            orderCol2 = orderCol2 + ", band, mode, date, timestart";
-          else if (orderCol2 == "freq")
-            orderCol2 = "band, mode, date, timestart";
-          else if (orderCol2 == "mode")
-            orderCol2 = orderCol2 + ", band, date, timestart";
-          else if (orderCol2 == "dok")
-            orderCol2 = orderCol2 + ", band, mode, date, timestart";
-          else if (orderCol2 == "name")
-            orderCol2 = orderCol2 + ", call, date, timestart";
-          ordersql = " ORDER BY " + orderCol2;
+          if (orderColumns == "call")
+            orderColumns = orderColumns + ", band, mode, date, timestart";
+          else if (orderColumns == "freq")
+            orderColumns = "band, mode, date, timestart";
+          else if (orderColumns == "mode")
+            orderColumns = orderColumns + ", band, date, timestart";
+          else if (orderColumns == "dok")
+            orderColumns = orderColumns + ", band, mode, date, timestart";
+          else if (orderColumns == "name")
+            orderColumns = orderColumns + ", call, date, timestart";
+          ordersql = " ORDER BY " + orderColumns;
           if (!orderAsc)
           {
             ordersql += " DESC";
@@ -605,7 +605,7 @@ namespace AmateurRadioLog
           " contestname, relaisname, opcall, locator, distance, qslsent, qslrcvd, myext, mycept, myloc, myopcall" +
           " FROM qsos q" + filter + ordersql + limitstring, conn);
         SQLiteDataReader reader = cmd.ExecuteReader();
-        int fieldcount2 = 0;
+        int rowsRead = 0;
         while (reader.Read())
         {
           QSO qso = new QSO(this);
@@ -660,13 +660,13 @@ namespace AmateurRadioLog
           }
 
           // BackgroundWorker: Bei erreichen eines neuen 1% der QSOs weitermelden
-          fieldcount2++;
-          if ((fieldcount2 % 100) == 0)
+          rowsRead++;
+          if ((rowsRead % 100) == 0)
           {
             // Reading rows fills only the first 75 % of the progress bar. For example, 500 of 1000
             // rows gives 500 * 0.75 / 1000 * 100 = 37. Progress is only reported on every 100th
             // row, and Min caps the value at 100.
-            int percent = Math.Min((int)(fieldcount2 * 0.75 / fieldcount * 100), 100);
+            int percent = Math.Min((int)(rowsRead * 0.75 / fieldcount * 100), 100);
             mainForm.backgroundFillList.ReportProgress(/* percent */ percent);
           }
         }
@@ -682,8 +682,8 @@ namespace AmateurRadioLog
       {
         // Nur eine Liste mit bestimmten QSO-IDs
         List<QSO> list = new List<QSO>();
-        StringBuilder nidlist = new StringBuilder();
-        nidlist.Append("SELECT id, call, ext, cept, date, timestart, timeend, mode," +
+        StringBuilder sql = new StringBuilder();
+        sql.Append("SELECT id, call, ext, cept, date, timestart, timeend, mode," +
           " freq, reportsent, reportrcvd, remarks, name, qth, dok, sdok, contestcall," +
           " contestname, relaisname, opcall, locator, distance, qslsent, qslrcvd, myext, mycept, myloc, myopcall" +
           " FROM qsos q ");
@@ -691,19 +691,19 @@ namespace AmateurRadioLog
         // not valid SQL.
         if (qsoIDs != null)
         {
-          nidlist.Append("WHERE ");
+          sql.Append("WHERE ");
           int qsocount = 0;
           foreach (int id in qsoIDs)
           {
             if (qsocount > 0)
-              nidlist.Append("OR ");
-            nidlist.Append("id = " + id.ToString() + " ");
+              sql.Append("OR ");
+            sql.Append("id = " + id.ToString() + " ");
             qsocount++;
           }
         }
-        nidlist.Append("ORDER BY date, timestart, id");
-        SQLiteCommand cmd2 = new SQLiteCommand(nidlist.ToString(), conn);
-        SQLiteDataReader reader = cmd2.ExecuteReader();
+        sql.Append("ORDER BY date, timestart, id");
+        SQLiteCommand cmd = new SQLiteCommand(sql.ToString(), conn);
+        SQLiteDataReader reader = cmd.ExecuteReader();
         while (reader.Read())
         {
           QSO qso = new QSO(this);
@@ -738,7 +738,7 @@ namespace AmateurRadioLog
           list.Add(qso);
         }
         reader.Close();
-        cmd2.Dispose();
+        cmd.Dispose();
         return list;
       }
     }
@@ -850,19 +850,19 @@ namespace AmateurRadioLog
           ", " + FullQuote(qso.freq) + ", " + FullQuote(qso.reportsent) + ", " + FullQuote(qso.reportrcvd) + ", " + FullQuote(qso.remarks) + ", " + FullQuote(qso.name) + ", " + FullQuote(qso.qth) + ", " + FullQuote(qso.dok) + ", " + (qso.sdok ? "1" : "0") + ", " + FullQuote(qso.contestcall) +
           ", " + FullQuote(qso.contestname) + ", " + FullQuote(qso.relaisname) + ", " + FullQuote(qso.opcall) + ", " + FullQuote(qso.locator) + ", " + FullQuote(qso.distance) + ", " + FullQuote(qso.qslsent) + ", " + FullQuote(qso.qslrcvd) + ", " + FullQuote(qso.myext) + ", " + FullQuote(qso.mycept) + ", " + FullQuote(qso.myloc) + ", " + FullQuote(qso.band) + ", " + FullQuote(qso.myopcall) + ")";
         SQLiteCommand cmd = new SQLiteCommand(insert, conn);
-        int fieldcount = cmd.ExecuteNonQuery();
+        int rowcount = cmd.ExecuteNonQuery();
         cmd.Dispose();
         // The caller's QSO gets its id only when this method succeeds.
-        if (fieldcount == 0)
+        if (rowcount == 0)
         {
           throw new Exception("QSO not added");
         }
         // Reads the row id SQLite assigned on this connection. The lock keeps another insert from
         // running between the INSERT and this query.
         cmd = new SQLiteCommand("SELECT last_insert_rowid()", conn);
-        object count = cmd.ExecuteScalar();
+        object rowid = cmd.ExecuteScalar();
         cmd.Dispose();
-        qso.id = (int)(long)count;
+        qso.id = (int)(long)rowid;
       }
     }
 
@@ -881,9 +881,9 @@ namespace AmateurRadioLog
           ", band = " + FullQuote(qso.band) + ", myopcall = " + FullQuote(qso.myopcall) +
           " WHERE id = " + qso.id.ToString();
         SQLiteCommand cmd = new SQLiteCommand(update, conn);
-        int fieldcount = cmd.ExecuteNonQuery();
+        int rowcount = cmd.ExecuteNonQuery();
         cmd.Dispose();
-        if (fieldcount == 0)
+        if (rowcount == 0)
         {
           throw new Exception("QSO not changed");
         }
@@ -897,9 +897,9 @@ namespace AmateurRadioLog
         string delete = "DELETE FROM qsos" +
           " WHERE id = " + qso.id.ToString();
         SQLiteCommand cmd = new SQLiteCommand(delete, conn);
-        int fieldcount = cmd.ExecuteNonQuery();
+        int rowcount = cmd.ExecuteNonQuery();
         cmd.Dispose();
-        if (fieldcount == 0)
+        if (rowcount == 0)
         {
           throw new Exception("QSO not removed");
         }
@@ -1014,16 +1014,14 @@ namespace AmateurRadioLog
 
     private string FullQuote(int i)
     {
-      string s2 = i.ToString();
-      return s2;
+      return i.ToString();
     }
 
     private string FullQuote(double d)
     {
       // Replacing the comma keeps the SQL decimal point fixed under cultures that print a decimal
       // comma. For example, 14,2 becomes 14.2.
-      string s2 = d.ToString().Replace(",", ".");
-      return s2;
+      return d.ToString().Replace(",", ".");
     }
 
     private string QuoteForLike(string s)
