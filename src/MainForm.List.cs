@@ -441,7 +441,7 @@ namespace AmateurRadioLog
                     // Progress runs from 75 to 100 percent over this loop, leaving the first 75
                     // percent for the database read. Example: with 200 entries and i = 100, (150 +
                     // 25) / 200 gives 87 percent. Math.Min keeps rounding from passing 100.
-                    int perc = (int) ((((double) qsolist.Count * 0.75 + (double) i * 0.25) / (double) qsolist.Count) * 100);
+                    int perc = (int) ((qsolist.Count * 0.75 + i * 0.25) / qsolist.Count * 100);
                     perc = Math.Min(perc, 100);
                     backgroundFillList.ReportProgress(perc);
                 }
@@ -506,7 +506,7 @@ namespace AmateurRadioLog
                 // It scrolls up to three rows past the selection to show context below it, clamped
                 // to the last item.
                 QsoList.EnsureVisible(Math.Min(QsoList.SelectedIndices[0] + 3, QsoList.Items.Count - 1));
-                LoadQSO((QsoList.SelectedItems[0].Tag) as QSO);
+                LoadQSO(QsoList.SelectedItems[0].Tag as QSO);
             }
             else
                 UnloadQSO();

@@ -27,7 +27,7 @@ namespace AmateurRadioLog
 
 		private const int LVM_FIRST = 4096;
 
-		private const int LVM_GETHEADER = 4096 + 31;
+		private const int LVM_GETHEADER = LVM_FIRST + 31;
 
 		private const int HDI_BITMAP = 0x10;
 
@@ -61,9 +61,9 @@ namespace AmateurRadioLog
 
 		private const int HDM_SETITEM = HDM_FIRST + 4;
 
-		private const int HDM_SETIMAGELIST = 0x1200 + 8;
+		private const int HDM_SETIMAGELIST = HDM_FIRST + 8;
 
-		private const int HDM_GETIMAGELIST = 0x1200 + 9;
+		private const int HDM_GETIMAGELIST = HDM_FIRST + 9;
 
 		private void ShowHeaderIcon(int colNo, int imgIconNo, bool showImage)
 		{
