@@ -44,7 +44,6 @@ namespace AmateurRadioLog
 					// the row's position in the file. A non-numeric Nr throws a FormatException
 					// here.
 					int lineno = int.Parse(columns[0]) + 1;
-					string lineno2 = lineno.ToString();
 
 					QSO qso = new QSO(db);
 					// Removes '^' from call-related fields before they are stored.
@@ -57,18 +56,18 @@ namespace AmateurRadioLog
 					}
 					catch (FormatException)
 					{
-						throw new ApplicationException("Das Datumsfeld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[4]);
+						throw new ApplicationException("Das Datumsfeld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[4]);
 					}
 					// Times may use '.' or ':' as separator, so "9.05" becomes "9:05". Only H:MM
 					// or HH:MM is accepted, and an empty value is kept empty.
 					columns[5] = columns[5].Replace('.', ':').Trim();
 					if (columns[5] != "" && !Regex.IsMatch(columns[5], "^[0-9]{1,2}:[0-9]{2}$"))
-						throw new ApplicationException("Das Beginn-Zeit-Feld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[5]);
+						throw new ApplicationException("Das Beginn-Zeit-Feld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[5]);
 					qso.timestart = columns[5];
 					
 					columns[6] = columns[6].Replace('.', ':').Trim();
 					if (columns[6] != "" && !Regex.IsMatch(columns[6], "^[0-9]{1,2}:[0-9]{2}$"))
-						throw new ApplicationException("Das Ende-Zeit-Feld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[6]);
+						throw new ApplicationException("Das Ende-Zeit-Feld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[6]);
 					qso.timeend = columns[6];
 
 					qso.mode = columns[7].Trim().ToUpper();
@@ -100,7 +99,7 @@ namespace AmateurRadioLog
 					}
 					catch (FormatException)
 					{
-						throw new ApplicationException("Das Frequenzfeld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[8]);
+						throw new ApplicationException("Das Frequenzfeld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[8]);
 					}
 					try
 					{
@@ -110,7 +109,7 @@ namespace AmateurRadioLog
 					}
 					catch (FormatException)
 					{
-						throw new ApplicationException("Das Rapport-gegeben-Feld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[9]);
+						throw new ApplicationException("Das Rapport-gegeben-Feld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[9]);
 					}
 					try
 					{
@@ -119,7 +118,7 @@ namespace AmateurRadioLog
 					}
 					catch (FormatException)
 					{
-						throw new ApplicationException("Das Rapport-erhalten-Feld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[10]);
+						throw new ApplicationException("Das Rapport-erhalten-Feld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[10]);
 					}
 					qso.remarks = columns[11].Trim();
 					qso.name = columns[12].Trim();
@@ -180,8 +179,7 @@ namespace AmateurRadioLog
 						// Finds an operator call in the remarks, such as "OP: DL1ABC" or "OP Hans,
 						// DL1ABC". Without a match the group value is empty, so opcall becomes "".
 						Match opmatch = Regex.Match(qso.remarks, "OP[: ]{1,2}(?:[A-Z][a-z][A-Za-z-]*[,;]? )?([A-Z0-9]{4,6})");
-						Group g = opmatch.Groups[1];
-						qso.opcall = g.Value;
+						qso.opcall = opmatch.Groups[1].Value;
 					}
 					catch { ;}
 					
@@ -196,7 +194,6 @@ namespace AmateurRadioLog
 				for (i = 0; i < lines.Length; i++)
 				{
 					int lineno = i + 1;
-					string lineno2 = lineno.ToString();
 
 					// A line holding only the character 0x1A ends the data. Lines after it are
 					// neither imported nor counted. Mono's code page 850 decodes that byte as 0x1C.
@@ -204,7 +201,7 @@ namespace AmateurRadioLog
 					// The two QSL fields may be a number or '.' followed by four spaces, both of
 					// which mean "not updated".
 					Match qsomatch = Regex.Match(lines[i], "^\"([a-zA-Z0-9]{2,10})\",([0-9.]+),\"([a-zA-Z]*)\",\"([a-zA-Z0-9-]*)\",([0-9.]+|\\.    ),([0-9]{8}),\"([a-zA-Z0-9]*)\",([0-9]*),([0-9]*),([0-9]*),\"(.*)\",([0-9.]+|\\.    )$");
-					if (!qsomatch.Success) throw new ApplicationException("Zeile " + lineno2 + " kann nicht verarbeitet werden: " + lines[i]);
+					if (!qsomatch.Success) throw new ApplicationException("Zeile " + lineno + " kann nicht verarbeitet werden: " + lines[i]);
 
 					QSO qso = new QSO(db);
 					qso.call = qsomatch.Groups[1].Value.Trim().ToUpper();
@@ -234,7 +231,7 @@ namespace AmateurRadioLog
 					case    "0.01": qso.freq = 24000;  break;
 					case    "0.00": qso.freq = 0;      break; // unspecified
 					case  "781.00": qso.freq = 781000000; break; // satellite mode
-					default: throw new ApplicationException("Das Frequenzfeld in Zeile " + lineno2 + " kann nicht verarbeitet werden: " + qsomatch.Groups[2].Value);
+					default: throw new ApplicationException("Das Frequenzfeld in Zeile " + lineno + " kann nicht verarbeitet werden: " + qsomatch.Groups[2].Value);
 					}
 					switch (qsomatch.Groups[3].Value.Trim().ToUpper())
 					{
@@ -288,8 +285,7 @@ namespace AmateurRadioLog
 					try
 					{
 						qsomatch = Regex.Match(qso.remarks, "[Oo][Pp](?:\\.| |\\. )([A-Z0-9]{4,6})");
-						Group g = qsomatch.Groups[1];
-						qso.opcall = g.Value;
+						qso.opcall = qsomatch.Groups[1].Value;
 					}
 					catch { ;}
 					
@@ -298,8 +294,8 @@ namespace AmateurRadioLog
 						// The name and QTH are taken from remarks that begin with "Name, Place".
 						// When there is no match, both come out empty.
 						qsomatch = Regex.Match(qso.remarks, "^([A-ZÄÖÜ][A-ZÄÖÜa-zäöüßé\\-.]{1,20}), ?((?:[A-Za-zÄÖÜäöüß\\-./]{2,15} ?){1,5}(?: |$))");
-						Group g = qsomatch.Groups[1]; qso.name = g.Value.Trim();
-						g = qsomatch.Groups[2]; qso.qth = g.Value.Trim();
+						qso.name = qsomatch.Groups[1].Value.Trim();
+						qso.qth = qsomatch.Groups[2].Value.Trim();
 					}
 					catch { ;}
 					// As a fallback, a single capitalised word at the start of the remarks, ending
@@ -309,7 +305,7 @@ namespace AmateurRadioLog
 						try
 						{
 							qsomatch = Regex.Match(qso.remarks, "^([A-ZÄÖÜ][A-ZÄÖÜa-zäöüßé\\-.]{1,20})(?:;|$)");
-							Group g = qsomatch.Groups[1]; qso.name = g.Value.Trim();
+							qso.name = qsomatch.Groups[1].Value.Trim();
 						}
 						catch { ;}
 					}
@@ -318,14 +314,14 @@ namespace AmateurRadioLog
 						// The first locator-like pattern in the remarks wins. Spaces are removed,
 						// so "jo 31 ab" becomes "JO31AB".
 						qsomatch = Regex.Match(qso.remarks, "([A-Xa-x]{2} ?[0-9]{2} ?[A-Xa-x]{2})");
-						Group g = qsomatch.Groups[1]; qso.locator = g.Value.Replace(" ", "").ToUpper();
+						qso.locator = qsomatch.Groups[1].Value.Replace(" ", "").ToUpper();
 					}
 					catch { ;}
 					try
 					{
 						// A prefix written as "XX/..." in the remarks becomes the CEPT value.
 						qsomatch = Regex.Match(qso.remarks, "([A-Za-z0-9]{1,3})/\\.\\.\\.");
-						Group g = qsomatch.Groups[1]; qso.cept = g.Value.ToUpper();
+						qso.cept = qsomatch.Groups[1].Value.ToUpper();
 					}
 					catch { ;}
 					// Several club-station spellings in the name are collapsed to "CS".
@@ -348,7 +344,6 @@ namespace AmateurRadioLog
 					if (columns.Length != 32) throw new ApplicationException("Die zu importierende Datei hat nicht die erwartete Struktur.");
 					
 					int lineno = int.Parse(columns[0]) + 1;
-					string lineno2 = lineno.ToString();
 
 					QSO qso = new QSO(db);
 					qso.cept = columns[1].Trim().ToUpper();
@@ -360,16 +355,16 @@ namespace AmateurRadioLog
 					}
 					catch (FormatException)
 					{
-						throw new ApplicationException("Das Datumsfeld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[4]);
+						throw new ApplicationException("Das Datumsfeld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[4]);
 					}
 					columns[5] = columns[5].Replace('.', ':').Trim();
 					if (columns[5] != "" && !Regex.IsMatch(columns[5], "^[0-9]{1,2}:[0-9]{2}$"))
-						throw new ApplicationException("Das Beginn-Zeit-Feld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[5]);
+						throw new ApplicationException("Das Beginn-Zeit-Feld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[5]);
 					qso.timestart = columns[5];
 
 					columns[6] = columns[6].Replace('.', ':').Trim();
 					if (columns[6] != "" && !Regex.IsMatch(columns[6], "^[0-9]{1,2}:[0-9]{2}$"))
-						throw new ApplicationException("Das Ende-Zeit-Feld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[6]);
+						throw new ApplicationException("Das Ende-Zeit-Feld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[6]);
 					qso.timeend = columns[6];
 
 					qso.mode = columns[7].Trim().ToUpper();
@@ -397,7 +392,7 @@ namespace AmateurRadioLog
 					}
 					catch (FormatException)
 					{
-						throw new ApplicationException("Das Frequenzfeld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[8]);
+						throw new ApplicationException("Das Frequenzfeld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[8]);
 					}
 					try
 					{
@@ -407,7 +402,7 @@ namespace AmateurRadioLog
 					}
 					catch (FormatException)
 					{
-						throw new ApplicationException("Das Rapport-gegeben-Feld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[9]);
+						throw new ApplicationException("Das Rapport-gegeben-Feld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[9]);
 					}
 					try
 					{
@@ -418,7 +413,7 @@ namespace AmateurRadioLog
 					}
 					catch (FormatException)
 					{
-						throw new ApplicationException("Das Rapport-erhalten-Feld in Eintrag " + lineno2 + " kann nicht verarbeitet werden: " + columns[10]);
+						throw new ApplicationException("Das Rapport-erhalten-Feld in Eintrag " + lineno + " kann nicht verarbeitet werden: " + columns[10]);
 					}
 					qso.remarks = columns[11].Trim();
 					// The second remarks column is appended on a new line.
@@ -487,12 +482,11 @@ namespace AmateurRadioLog
 				for (int i = 1; i < lines.Length; i++)
 				{
 					int lineno = i + 1;
-					string lineno2 = lineno.ToString();
 					// The call may carry a prefix ending in '/' and a suffix starting with '/' of
 					// up to five characters. These are split into CEPT and extension with the
 					// slashes removed.
 					Match qsomatch = Regex.Match(lines[i], "^([0-9]{2})\\.([0-9]{2})\\.([0-9]{4})\t([0-9]{2}:[0-9]{2})\t([A-Z0-9]{1,3}/)?([^\t/]*)(/[^\t]{1,5})?\t([^\t]*)\t([^\t]*)\t([^\t]*)\t([0-9.]*)\t([^\t]*)(\t([^\t]*))?$", RegexOptions.IgnoreCase);
-					if (!qsomatch.Success) throw new ApplicationException("Zeile " + lineno2 + " kann nicht verarbeitet werden: " + lines[i]);
+					if (!qsomatch.Success) throw new ApplicationException("Zeile " + lineno + " kann nicht verarbeitet werden: " + lines[i]);
 
 					// Rows whose call starts with "----" are skipped without saving.
 					if (!qsomatch.Groups[6].Value.Trim().StartsWith("----"))
@@ -521,7 +515,7 @@ namespace AmateurRadioLog
 							{
 								qso.reportsent = 0;
 								qso.remarks += (qso.remarks != "" ? "; " : "") + qsomatch.Groups[10].Value.Trim();
-								MessageBox.Show("Gesendeter Rapport für Zeile " + lineno2 + " kann nicht interpretiert werden: " + qsomatch.Groups[10].Value.Trim() + "\r\nWert wird ignoriert und den Bemerkungen angefügt, Import fortgesetzt.",
+								MessageBox.Show("Gesendeter Rapport für Zeile " + lineno + " kann nicht interpretiert werden: " + qsomatch.Groups[10].Value.Trim() + "\r\nWert wird ignoriert und den Bemerkungen angefügt, Import fortgesetzt.",
 									"Formatfehler", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							}
 						}
