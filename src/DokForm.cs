@@ -48,17 +48,17 @@ namespace AmateurRadioLog
 				}
 
 				qso.freq = freq;
-				string band_freq = freq.ToString() + " MHz";
+				string freqText = freq.ToString() + " MHz";
 
 				if (band == 100000) {
-					band_freq = "Über 10 GHz";
+					freqText = "Über 10 GHz";
 				}
 
 				var countDOKs = dicCountDok[band][0].ToString();
 				// A band with no special DOK count shows "0".
 				var countSDOKs = dicCountDok[band].Count >= 2 ? dicCountDok[band][1].ToString() : "0";
 
-				AddRow(band_freq, qso.formattedband, countDOKs, countSDOKs, freq.ToString());
+				AddRow(freqText, qso.formattedband, countDOKs, countSDOKs, freq.ToString());
 
 				lastBand = band;
 			}
@@ -72,12 +72,12 @@ namespace AmateurRadioLog
 			ClientSize = clientSize;
 		}
 
-		void AddRow(string band, string freq, string countDOKs, string countSDOKs, string filterText)
+		void AddRow(string freq, string band, string countDOKs, string countSDOKs, string filterText)
 		{
-			AddRow(band, freq, countDOKs, countSDOKs, filterText, false);
+			AddRow(freq, band, countDOKs, countSDOKs, filterText, false);
 		}
 
-		void AddRow(string band, string freq, string countDOKs, string countSDOKs, string filterText, bool header)
+		void AddRow(string freq, string band, string countDOKs, string countSDOKs, string filterText, bool header)
 		{
 			// The panel starts with one row; a new row is added only once cell (0,0) is taken, so
 			// the first call fills the designer's row instead of leaving it empty.
@@ -88,31 +88,31 @@ namespace AmateurRadioLog
 
 			int row = tableLayoutPanel1.RowCount - 1;
 
-			var labelBand = new Label {
+			var labelFreq = new Label {
 				Dock = DockStyle.Fill,
 				TextAlign = ContentAlignment.MiddleRight,
-				Text = band,
+				Text = freq,
 			};
 			if (header) {
-				labelBand.Font = new Font(this.Font, FontStyle.Italic);
+				labelFreq.Font = new Font(this.Font, FontStyle.Italic);
 			}
-			tableLayoutPanel1.Controls.Add(labelBand, 0, row);
+			tableLayoutPanel1.Controls.Add(labelFreq, 0, row);
 
 			// Section dividers pass empty band, DOK and S-DOK texts, so they get one grey label
 			// spanning four columns and no link.
-			if (freq == "" && (countDOKs == "" || countSDOKs != "")) {
-				labelBand.ForeColor = SystemColors.GrayText;
-				tableLayoutPanel1.SetColumnSpan(labelBand, 4);
+			if (band == "" && (countDOKs == "" || countSDOKs != "")) {
+				labelFreq.ForeColor = SystemColors.GrayText;
+				tableLayoutPanel1.SetColumnSpan(labelFreq, 4);
 			} else {
-				var labelFreq = new Label {
+				var labelBand = new Label {
 					Dock = DockStyle.Fill,
 					TextAlign = ContentAlignment.MiddleRight,
-					Text = freq,
+					Text = band,
 				};
 				if (header) {
-					labelFreq.Font = new Font(this.Font, FontStyle.Italic);
+					labelBand.Font = new Font(this.Font, FontStyle.Italic);
 				}
-				tableLayoutPanel1.Controls.Add(labelFreq, 1, row);
+				tableLayoutPanel1.Controls.Add(labelBand, 1, row);
 
 				var labelDOKs = new Label {
 					Dock = DockStyle.Fill,
